@@ -61,13 +61,13 @@ namespace DorteFen.Devices.SecurityScannerVirtual {
         private static ScannedDocumentRFID CreateSecurityDocumentRFID(string chipPhotoPath) {
             return new ScannedDocumentRFID() {
                 ChipStatus = true,
-                BAC = RFIDResult.Ok,
-                PACE = RFIDResult.NotPresent,
+                BAC = RFIDResult.Success,
+                PACE = RFIDResult.NotExecuted,
                 MRZ = "PDESPSAMPLE<<ALEX<<<<<<<<<<<<<<<<<<<<<<<<<<<AB000000<0ESP6406039M1008036<<DIPL<<2007<<42",
                 Portrait = GetFromPath(chipPhotoPath),
-                CA = RFIDResult.Ok,
-                PA = RFIDResult.Failed,
-                AA = RFIDResult.NotPresent
+                CA = RFIDResult.Success,
+                PA = RFIDResult.Failure,
+                AA = RFIDResult.NotExecuted
             };
         }
 

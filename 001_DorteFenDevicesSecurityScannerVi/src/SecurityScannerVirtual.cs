@@ -11,7 +11,7 @@ namespace DorteFen.Devices.SecurityScannerVirtual {
 
         public string Name => "SecurityScannerVirtual";
 
-        public ScannerType Type => ScannerType.Light;
+        public ScannerType Type => ScannerType.SecurityScanner;
 
         public SecurityScannerVirtual(IOptions<ScannerOptions> options) {
             Options = options.Value;

@@ -13,7 +13,7 @@ namespace DorteFen.Devices.A4ScannerWIA
         bool initialized;
         public string Name => "A4ScannerWIA";
 
-        public ScannerType Type => ScannerType.RASTER;
+        public ScannerType Type => ScannerType.A4Scanner;
 
         public A4ScannerWIA(IOptions<ScannerOptions> options)
         {

@@ -20,7 +20,7 @@ namespace DorteFen.Devices.SecurityScannerRegula
         private static PrisaRio PrisaRio;
         private readonly ILogger logger;
         public string Name => "SecurityScannerRegula";
-        public ScannerType Type => ScannerType.BCR;
+        public ScannerType Type => ScannerType.SecurityScanner;
 
         public SecurityScannerRegula(ILogger<SecurityScannerRegula> logger, IOptions<DorteFen.Devices.SecurityScannerOptions.ScannerOptions> options)
         {
@@ -59,7 +59,7 @@ namespace DorteFen.Devices.SecurityScannerRegula
             {
                 if (e.InitializationResult)
                 {
-                    taskCompletionSource.SetResult(SDK.Models.Enums.OperationResult.Succeded);
+                    taskCompletionSource.SetResult(SDK.Models.Enums.OperationResult.Ok);
                     logger.LogInformation(">>> Initialization ended");
                 }
                 else
@@ -126,9 +126,9 @@ namespace DorteFen.Devices.SecurityScannerRegula
             scannedDocument.Page.MRZ = scannedData.MrzTextString;
             // Each light source takes the first matching image; a missing one leaves that page
             // image null.
-            scannedDocument.Page.Visual = scannedData.ExtractedImages.FirstOrDefault(x => x.ImageType == ImageType.Light)?.Image;
-            scannedDocument.Page.Infrared = scannedData.ExtractedImages.FirstOrDefault(x => x.ImageType == ImageType.Infrared)?.Image;
-            scannedDocument.Page.Ultraviolet = scannedData.ExtractedImages.FirstOrDefault(x => x.ImageType == ImageType.UltraViolet)?.Image;
+            scannedDocument.Page.Visual = scannedData.ExtractedImages.FirstOrDefault(x => x.ImageType == ImageType.WHITE)?.Image;
+            scannedDocument.Page.Infrared = scannedData.ExtractedImages.FirstOrDefault(x => x.ImageType == ImageType.IR)?.Image;
+            scannedDocument.Page.Ultraviolet = scannedData.ExtractedImages.FirstOrDefault(x => x.ImageType == ImageType.UV)?.Image;
 
             // A chip counts as read only when it returned an MRZ or a portrait; otherwise RFID
             // stays null and HasRFID keeps its default, even if the reader reported chip data.
@@ -138,7 +138,7 @@ namespace DorteFen.Devices.SecurityScannerRegula
                 scannedDocument.HasRFID = true;
                 scannedDocument.RFID.ChipStatus = scannedData.RfidCapturedData.ChipStatus;
                 scannedDocument.RFID.MRZ = scannedData.RfidCapturedData.MRZ;
-                scannedDocument.RFID.Portrait = scannedData.ExtractedImages.FirstOrDefault(x => x.ImageType == ImageType.ChipPhoto)?.Image;
+                scannedDocument.RFID.Portrait = scannedData.ExtractedImages.FirstOrDefault(x => x.ImageType == ImageType.ChipPortrait)?.Image;
                 scannedDocument.RFID.BAC = ConvertToRfidResult(scannedData.RfidCapturedData.BAC);
                 scannedDocument.RFID.PACE = ConvertToRfidResult(scannedData.RfidCapturedData.PACE);
                 scannedDocument.RFID.PA = ConvertToRfidResult(scannedData.RfidCapturedData.PA);
@@ -156,20 +156,20 @@ namespace DorteFen.Devices.SecurityScannerRegula
 
         /// <summary>
         /// Converts between the SDK and abstraction enums; any value other than the three known
-        /// ones is reported as Failed.
+        /// ones is reported as Failure.
         /// </summary>
         private static Abstractions.Models.RFIDResult ConvertToRfidResult(SDK.TravelDocumentReaders.Data.RFIDResult rfidResult)
         {
             switch (rfidResult)
             {
-                case SDK.TravelDocumentReaders.Data.RFIDResult.Succeeded:
-                    return Abstractions.Models.RFIDResult.Succeeded;
-                case SDK.TravelDocumentReaders.Data.RFIDResult.Failed:
-                    return Abstractions.Models.RFIDResult.Failed;
-                case SDK.TravelDocumentReaders.Data.RFIDResult.Cancelled:
-                    return Abstractions.Models.RFIDResult.Cancelled;
+                case SDK.TravelDocumentReaders.Data.RFIDResult.Success:
+                    return Abstractions.Models.RFIDResult.Success;
+                case SDK.TravelDocumentReaders.Data.RFIDResult.Failure:
+                    return Abstractions.Models.RFIDResult.Failure;
+                case SDK.TravelDocumentReaders.Data.RFIDResult.NotExecuted:
+                    return Abstractions.Models.RFIDResult.NotExecuted;
                 default:
-                    return Abstractions.Models.RFIDResult.Failed;
+                    return Abstractions.Models.RFIDResult.Failure;
             }
         }
     }

@@ -277,16 +277,16 @@ namespace DorteFen.SDK.MmmDocumentReader.Lite
                             // A payload that is not a Bitmap becomes null, and Save then throws
                             // inside ToByteArray. The outer catch logs that error and no image is
                             // added.
-                            CapturedData.ExtractedImages.Add(new DocumentImage { Image = ToByteArray(aData as Bitmap, ImageFormat.Jpeg), ImageType = ImageType.VWGImage });
+                            CapturedData.ExtractedImages.Add(new DocumentImage { Image = ToByteArray(aData as Bitmap, ImageFormat.Jpeg), ImageType = ImageType.WHITE });
                             break;
                         case DataType.VisualPortrait: //6
-                            CapturedData.ExtractedImages.Add(new DocumentImage { Image = ToByteArray(aData as Bitmap, ImageFormat.Jpeg), ImageType = ImageType.VisualPortrait });
+                            CapturedData.ExtractedImages.Add(new DocumentImage { Image = ToByteArray(aData as Bitmap, ImageFormat.Jpeg), ImageType = ImageType.PagePortrait });
                             break;
                         case DataType.VisualWhitePortrait: //10
-                            CapturedData.ExtractedImages.Add(new DocumentImage { Image = ToByteArray(aData as Bitmap, ImageFormat.Jpeg), ImageType = ImageType.WhitePortrait });
+                            CapturedData.ExtractedImages.Add(new DocumentImage { Image = ToByteArray(aData as Bitmap, ImageFormat.Jpeg), ImageType = ImageType.PagePortrait });
                             break;
                         case DataType.VisualWhiteToUVVertAlignedImage: //11
-                            CapturedData.ExtractedImages.Add(new DocumentImage { Image = ToByteArray(aData as Bitmap, ImageFormat.Jpeg), ImageType = ImageType.VRZImage });
+                            CapturedData.ExtractedImages.Add(new DocumentImage { Image = ToByteArray(aData as Bitmap, ImageFormat.Jpeg), ImageType = ImageType.WHITE });
                             break;
                         case DataType.ChipMRZTextInCodelineFormat: //19
                             var codeline = (MMM.Readers.CodelineData)aData;
@@ -412,18 +412,18 @@ namespace DorteFen.SDK.MmmDocumentReader.Lite
 
         private RFIDResult GetRfidResult(TriState triState)
         {
-            // Any TriState value not listed below maps to NotPerformed.
-            var result = RFIDResult.NotPerformed;
+            // Any TriState value not listed below maps to NotExecuted.
+            var result = RFIDResult.NotExecuted;
             switch (triState)
             {
                 case TriState.FAILED:
-                    result = RFIDResult.Failed;
+                    result = RFIDResult.Failure;
                     break;
                 case TriState.NOT_PERFORMED:
-                    result = RFIDResult.NotPerformed;
+                    result = RFIDResult.NotExecuted;
                     break;
                 case TriState.OK:
-                    result = RFIDResult.Passed;
+                    result = RFIDResult.Success;
                     break;
             }
             return result;

@@ -32,7 +32,7 @@ namespace DorteFen.Devices.A4ScannerOptions
             Y = 0,
             Height = 11.65,
             Width = 8.25,
-            ImageFormat = ImageFormat.PNG,
+            ImageFormat = ImageFormat.Png,
             CaptureType = CaptureType.Color,
         };
     }

@@ -14,7 +14,7 @@ namespace DorteFen.SDK.RegulaDocumentReader.Lite
     /// Wraps the COM reader: Scan configures and clears it, then the handlers collect page images
     /// and chip results into CapturedData and raise the verification events.
     /// </summary>
-    public class RegulaDocumentReader : DocumentReader
+    public class RegulaDocumentReader : GenericDocumentReader.Lite.DocumentReader
     {
         /// <summary>
         /// Driver for Regula DocumentReader.
@@ -34,6 +34,9 @@ namespace DorteFen.SDK.RegulaDocumentReader.Lite
             // registered on the machine.
             this.DocumentReader = (READERDEMO.RegulaReader)Activator.CreateInstance(
                 Type.GetTypeFromCLSID(new Guid("F4E2014F-3E2A-4FCF-BA56-EB86B73F30FB")));
+            this.DocumentReader.OnImageReady += this.DocumentReader_OnImageReady;
+            this.DocumentReader.OnProcessingStarted += this.DocumentReader_OnProcessingStarted;
+            this.DocumentReader.OnProcessingFinished += this.DocumentReader_OnProcessingFinished;
 
             this.CapturedData = new DocumentCapturedData();
         }
@@ -53,6 +56,14 @@ namespace DorteFen.SDK.RegulaDocumentReader.Lite
                     process.Kill();
                 }
             }
+        }
+
+        /// <summary>
+        /// The driver is ready once created, so connecting only reports that.
+        /// </summary>
+        public override void Connect()
+        {
+            this.OnInitialized(new InitializedEventArgs(this.DocumentReader != null));
         }
 
         /// <summary>
@@ -121,11 +132,11 @@ namespace DorteFen.SDK.RegulaDocumentReader.Lite
 
             // 6, 24 and 128
             if (ALight == 6)
-                extractedImage.ImageType = ImageType.Optical;
+                extractedImage.ImageType = ImageType.WHITE;
             else if (ALight == 24)
-                extractedImage.ImageType = ImageType.Infrared;
+                extractedImage.ImageType = ImageType.IR;
             else if (ALight == 128)
-                extractedImage.ImageType = ImageType.Ultraviolet;
+                extractedImage.ImageType = ImageType.UV;
 
             // Lights other than 6, 24 and 128 are still added, keeping the default ImageType.
             this.CapturedData.ExtractedImages.Add(extractedImage);
@@ -175,12 +186,12 @@ namespace DorteFen.SDK.RegulaDocumentReader.Lite
         private RFIDResult ParseRFIDResult(object bac)
         {
             // Any value that is null or does not parse as a boolean string, for example "True" or
-            // "false", maps to NotSupported.
-            var result = RFIDResult.NotSupported;
+            // "false", maps to NotExecuted.
+            var result = RFIDResult.NotExecuted;
             var value = false;
             if (bool.TryParse(bac != null ? bac.ToString() : null, out value))
             {
-                result = value ? RFIDResult.OK : RFIDResult.NOTOK;
+                result = value ? RFIDResult.Success : RFIDResult.Failure;
             }
 
             return result;
@@ -228,7 +239,7 @@ namespace DorteFen.SDK.RegulaDocumentReader.Lite
                 this.CapturedData.ExtractedImages.Add(new DocumentImage()
                 {
                     Image = portraitImage,
-                    ImageType = ImageType.Portrait
+                    ImageType = ImageType.ChipPortrait
                 });
             }
 
