@@ -90,6 +90,22 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void ConnectingAgainAfterAFailedConnectReportsTheNewResult()
+        {
+            var results = new List<bool>();
+            PrisaRio.InitializedEventHandler onInitialized = e => results.Add(e.InitializationResult);
+            prisaRio.Initialized += onInitialized;
+
+            Environment.SetEnvironmentVariable("SCANNER_SAMPLE", null);
+            prisaRio.Connect();
+            Sample.OnDevice();
+            prisaRio.Connect();
+
+            prisaRio.Initialized -= onInitialized;
+            Assert.Equal(new[] { false, true }, results);
+        }
+
+        [Fact]
         public void AnUnreadableCodelineGivesNoMrzLinesAndAThreeLineMrzKeepsThree()
         {
             var threeLines = new[] { "I<UTOD231458907<<<<<<<<<<<<<<<", "7408122F1204159UTO<<<<<<<<<<<6", "ERIKSSON<<ANNA<MARIA<<<<<<<<<<" };

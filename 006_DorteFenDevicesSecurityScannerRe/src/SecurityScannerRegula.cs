@@ -14,8 +14,9 @@ namespace DorteFen.Devices.SecurityScannerRegula
     public class SecurityScannerRegula : IScanner
     {
         /// <summary>
-        /// Static, so every instance shares one SDK connection; it is created and connected only by
-        /// the first instance whose configured implementation matches Name.
+        /// Static, so every instance shares one SDK connection; it is created and connected by the
+        /// first instance whose configured implementation matches Name, or by a later one if that
+        /// connection failed.
         /// </summary>
         private static PrisaRio PrisaRio;
         private readonly ILogger logger;
@@ -34,8 +35,17 @@ namespace DorteFen.Devices.SecurityScannerRegula
                 {
                     PrisaRio = PrisaRio.GetInstance(DocumentReaders.Regula);
                     // Blocks the constructor until the SDK raises Initialized; a failed
-                    // initialization surfaces as an AggregateException from Wait.
-                    Initialize().Wait();
+                    // initialization surfaces as an AggregateException from Wait, and the field is
+                    // cleared so that the next instance initializes again.
+                    try
+                    {
+                        Initialize().Wait();
+                    }
+                    catch
+                    {
+                        PrisaRio = null;
+                        throw;
+                    }
                 }
             }
         }

@@ -74,10 +74,11 @@ namespace DorteFen.SDK.MmmDocumentReader.Lite
             // The error callback can set _initializationResult during this call. That is why the
             // stored result is checked after it and, when it is not success, takes priority over
             // the returned code.
+            _initializationResult = ErrorCode.ErrSuccess;
             var error = Reader.Initialise(DataCallback, EventCallback, ErrorCallbackThreadHelper, null, true, false);
 
-            // _initializationResult is never reset here, so an error recorded by an earlier call
-            // is still returned on a later attempt.
+            // _initializationResult is reset before the call, so an error recorded by an earlier
+            // attempt is not returned again.
             if (_initializationResult != ErrorCode.ErrSuccess)
             {
                 return _initializationResult;
@@ -213,7 +214,7 @@ namespace DorteFen.SDK.MmmDocumentReader.Lite
             }
             catch (Exception e)
             {
-                Console.WriteLine(string.Format("Error processing event from scanner with EventType {0}", aEventType), e);
+                Console.WriteLine(string.Format("Error processing event from scanner with EventType {0}: {1}", aEventType, e));
             }
         }
         private void UpdateRfidOrder(RFIDDataToSend rfid)
@@ -340,9 +341,11 @@ namespace DorteFen.SDK.MmmDocumentReader.Lite
                 // The Bitmap is built only to test that the bytes decode as an image. If decoding
                 // fails, control moves to the catch block, which converts the data to JPEG through
                 // the SDK.
-                var reader = new System.Drawing.Bitmap(imgStream);
-                CapturedData.RfidCapturedData.Portrait = imgStream.ToArray();
-                CapturedData.ExtractedImages.Add(new DocumentImage { Image = imgStream.ToArray(), ImageType = ImageType.ChipPortrait });
+                using (var reader = new System.Drawing.Bitmap(imgStream))
+                {
+                    CapturedData.RfidCapturedData.Portrait = imgStream.ToArray();
+                    CapturedData.ExtractedImages.Add(new DocumentImage { Image = imgStream.ToArray(), ImageType = ImageType.ChipPortrait });
+                }
             }
             catch (Exception)
             {

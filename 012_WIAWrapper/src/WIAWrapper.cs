@@ -92,7 +92,7 @@ namespace WIAWrapper
                 {
                     msg += "Make sure your scanner is both plugged in and turned on.";
                 }
-                
+                OnError(msg);
                 return false;
             }
         }
@@ -189,8 +189,7 @@ namespace WIAWrapper
             WIA.CommonDialog dialog = new WIA.CommonDialog();
 
             // The common UI is off, so the first scanner is used without asking; with CancelError
-            // false a cancelled acquisition gives a null image, which the next line does not
-            // check.
+            // false a cancelled acquisition gives a null image, and then a null bitmap is returned.
             ImageFile image = dialog.ShowAcquireImage(
                 DeviceType: WiaDeviceType.ScannerDeviceType,
                 Intent: WiaImageIntent.ColorIntent,
@@ -199,7 +198,7 @@ namespace WIAWrapper
                 AlwaysSelectDevice: false, UseCommonUI: false,
                 CancelError: false);
 
-            byte[] imageDataArray = image.FileData.get_BinaryData();
+            byte[] imageDataArray = image?.FileData.get_BinaryData();
             
             return CreateMemorySafeBitmap(imageDataArray);
         }
@@ -259,12 +258,13 @@ namespace WIAWrapper
                 // the bitmap data is not modified?
                 lock (img)
                 {
-                    // COMMENT: Clone here.
+                    // COMMENT: Copy here.
                     if (img != null)
                     {
-                        // The source resolution is applied to the clone explicitly so the scanned
-                        // dpi carries over to the copy.
-                        bitmap = (Bitmap)img.Clone();
+                        // A new bitmap copies the pixels, where Clone would share the source
+                        // that may be decoded later from a closed stream. The source resolution is
+                        // applied explicitly so the scanned dpi carries over to the copy.
+                        bitmap = new Bitmap(img);
                         // COMMENT: I do not kown why the resolution is lost after copying the bitmap data.
                         bitmap.SetResolution(img.HorizontalResolution, img.VerticalResolution);
                     }

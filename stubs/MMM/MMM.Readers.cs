@@ -166,7 +166,8 @@ namespace MMM.Readers.FullPage
         private static string SampleFolder => Environment.GetEnvironmentVariable("SCANNER_SAMPLE");
 
         /// <summary>
-        /// Keeps the callbacks; the last three arguments mean nothing to the stand-in.
+        /// Keeps the callbacks; the last three arguments mean nothing to the stand-in. With no reader
+        /// connected the error goes to the error callback as well as back to the caller.
         /// </summary>
         public static ErrorCode Initialise(DataDelegate aDataCallback, EventDelegate aEventCallback, ErrorDelegate aErrorCallback,
             object aUnused, bool aUnusedFlag, bool aOtherUnusedFlag)
@@ -176,6 +177,7 @@ namespace MMM.Readers.FullPage
             errorCallback = aErrorCallback;
             if (string.IsNullOrEmpty(SampleFolder))
             {
+                errorCallback(ErrorCode.ErrReaderNotConnected, "No reader is connected.");
                 return ErrorCode.ErrReaderNotConnected;
             }
             eventCallback(EventCode.EvReaderInitalised);

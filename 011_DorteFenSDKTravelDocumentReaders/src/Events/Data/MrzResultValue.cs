@@ -8,9 +8,9 @@ namespace DorteFen.SDK.TravelDocumentReaders.Data.Events.Data
     public class MrzResultValue : IResultValue
     {
         /// <summary>
-        /// Private, so the lines cannot be read through this object.
+        /// The MRZ lines of the result.
         /// </summary>
-        private IList<string> MrzLines { get; set; }
+        public IList<string> MrzLines { get; set; }
 
         public MrzResultValue(IList<string> mrzLines)
         {
