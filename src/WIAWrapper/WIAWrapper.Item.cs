@@ -25,7 +25,7 @@ namespace WIAWrapper
             SetProperty(item.Properties, ITEM_PROPERTY_HORIZONTAL_START_ID, (int)_xStartPoint);
             SetProperty(item.Properties, ITEM_PROPERTY_VERTICAL_START_ID, (int)_yStartPoint);
             SetProperty(item.Properties, ITEM_PROPERTY_HORIZONTAL_EXTENT_ID, (int)System.Math.Round(_width));
-            SetProperty(item.Properties, ITEM_PROPERTY_VERTICAL_EXTENT_ID, (int)System.Math.Round(_lenght));
+            SetProperty(item.Properties, ITEM_PROPERTY_VERTICAL_EXTENT_ID, (int)System.Math.Round(_length));
             return item;
         }
 

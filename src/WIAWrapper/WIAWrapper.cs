@@ -22,9 +22,9 @@ namespace WIAWrapper
         private double _xStartPoint;
         private double _yStartPoint;
         private double _width;
-        private double _lenght;
+        private double _length;
         private int _dpi;
-        private string _WIAimageFormat;
+        private string _wiaImageFormat;
 
         private const int DEVICE_PROPERTY_DOCUMENT_HANDLING_CAPABILITIES_ID = 3086; // see http://msdn.microsoft.com/en-us/library/windows/desktop/ms630269(v=vs.85).aspx
         private const int DEVICE_PROPERTY_DOCUMENT_HANDLING_STATUS_ID = 3087; // see http://msdn.microsoft.com/en-us/library/windows/desktop/ms630307(v=vs.85).aspx
@@ -46,18 +46,18 @@ namespace WIAWrapper
         }
 
         public bool Initialize(int dpiParam, double xStartPointParam, double yStartPointModifierParam,
-            double widthParam, double lenghtParam, string captureType, string imageFormat)
+            double widthParam, double lengthParam, string captureType, string imageFormat)
         {
             switch (imageFormat)
             {
                 case "Bmp":
-                    _WIAimageFormat = "{B96B3CAB-0728-11D3-9D7B-0000F81EF32E}";
+                    _wiaImageFormat = "{B96B3CAB-0728-11D3-9D7B-0000F81EF32E}";
                     break;
                 case "Png":
-                    _WIAimageFormat = "{B96B3CAF-0728-11D3-9D7B-0000F81EF32E}";
+                    _wiaImageFormat = "{B96B3CAF-0728-11D3-9D7B-0000F81EF32E}";
                     break;
                 default:
-                    _WIAimageFormat = "{B96B3CAE-0728-11D3-9D7B-0000F81EF32E}";
+                    _wiaImageFormat = "{B96B3CAE-0728-11D3-9D7B-0000F81EF32E}";
                     break;
             }
 
@@ -69,7 +69,7 @@ namespace WIAWrapper
             // The y start point is always reset to zero and the modifier parameter is ignored.
             _yStartPoint = 0;
             _width = widthParam * _dpi;
-            _lenght = lenghtParam * _dpi;
+            _length = lengthParam * _dpi;
 
             try
             {
@@ -129,7 +129,7 @@ namespace WIAWrapper
                     SetDeviceProperty(device, DEVICE_PROPERTY_PAGES_ID, 1);
                 }
             }
-            catch (Exception exc)
+            catch (Exception)
             {
                 // Some devices may have prooperty restricted or not available
                 // http://msdn.microsoft.com/en-us/library/windows/desktop/ms630288(v=vs.85).aspx
@@ -149,7 +149,7 @@ namespace WIAWrapper
             {
                 try
                 {
-                    var image = (ImageFile)_wiaItem.Transfer(_WIAimageFormat);
+                    var image = (ImageFile)_wiaItem.Transfer(_wiaImageFormat);
                     resultImage = (byte[])image.FileData.get_BinaryData();
                 }
                 catch (Exception exc)

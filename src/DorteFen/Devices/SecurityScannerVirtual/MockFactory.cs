@@ -78,7 +78,7 @@ namespace DorteFen.Devices.SecurityScannerVirtual {
             }
         }
 
-        private static byte[] ConvertFromJPEG200(byte[] source) {
+        private static byte[] ConvertFromJPEG2000(byte[] source) {
             BitmapImageCreator.Register();
 
             PortableImage image = J2kImage.FromBytes(source, (ParameterList)null);

@@ -70,7 +70,7 @@ namespace DorteFen.SDK.PrisaRio.Lite
         /// Events are raised on whatever thread the underlying reader raises them; with no
         /// subscribers nothing happens.
         /// </summary>
-        protected void OnInitialized(InitializedEventArgs initializedEventArgs)
+        private void OnInitialized(InitializedEventArgs initializedEventArgs)
         {
             Initialized?.Invoke(initializedEventArgs);
         }
@@ -79,7 +79,7 @@ namespace DorteFen.SDK.PrisaRio.Lite
 
         public event VerificationStartedEventHandler VerificationStarted;
 
-        protected void OnVerificationStarted()
+        private void OnVerificationStarted()
         {
             VerificationStarted?.Invoke();
         }
@@ -88,7 +88,7 @@ namespace DorteFen.SDK.PrisaRio.Lite
 
         public event VerificationCompletedEventHandler VerificationCompleted;
 
-        protected void OnVerificationCompleted(DocumentCapturedDataEventArgs capturedData)
+        private void OnVerificationCompleted(DocumentCapturedDataEventArgs capturedData)
         {
             VerificationCompleted?.Invoke(capturedData);
         }
@@ -111,13 +111,12 @@ namespace DorteFen.SDK.PrisaRio.Lite
                     throw new ArgumentOutOfRangeException(nameof(documentReader), documentReader, null);
             }
 
-            // Handlers are attached to whichever reader was built, Regula or Mmm, despite the
-            // handler names.
+            // Handlers are attached to whichever reader was built, Regula or Mmm.
             if (_documentReader != null)
             {
-                _documentReader.Initialized += _regulaReader_Initialized;
-                _documentReader.VerificationStarted += _regulaReader_VerificationStarted;
-                _documentReader.VerificationCompleted += _regulaReader_VerificationCompleted;
+                _documentReader.Initialized += _documentReader_Initialized;
+                _documentReader.VerificationStarted += _documentReader_VerificationStarted;
+                _documentReader.VerificationCompleted += _documentReader_VerificationCompleted;
             }
         }
 
@@ -130,17 +129,17 @@ namespace DorteFen.SDK.PrisaRio.Lite
             _documentReader.Connect();
         }
 
-        private void _regulaReader_Initialized(InitializedEventArgs initializedEventArgs)
+        private void _documentReader_Initialized(InitializedEventArgs initializedEventArgs)
         {
             OnInitialized(initializedEventArgs);
         }
 
-        private void _regulaReader_VerificationStarted()
+        private void _documentReader_VerificationStarted()
         {
             OnVerificationStarted();
         }
 
-        private void _regulaReader_VerificationCompleted(DocumentCapturedDataEventArgs capturedData)
+        private void _documentReader_VerificationCompleted(DocumentCapturedDataEventArgs capturedData)
         {
             OnVerificationCompleted(capturedData);
         }

@@ -181,15 +181,14 @@ namespace DorteFen.SDK.RegulaDocumentReader.Lite
         /// <summary>
         /// Parses to RFIDResult enum.
         /// </summary>
-        /// <param name="bac"></param>
+        /// <param name="status"></param>
         /// <returns></returns>
-        private RFIDResult ParseRFIDResult(object bac)
+        private RFIDResult ParseRFIDResult(object status)
         {
             // Any value that is null or does not parse as a boolean string, for example "True" or
             // "false", maps to NotExecuted.
             var result = RFIDResult.NotExecuted;
-            var value = false;
-            if (bool.TryParse(bac != null ? bac.ToString() : null, out value))
+            if (bool.TryParse(status?.ToString(), out var value))
             {
                 result = value ? RFIDResult.Success : RFIDResult.Failure;
             }
