@@ -145,7 +145,7 @@ namespace WIAWrapper
         {
             byte[] resultImage = null;
 
-            if (IsInitialized == true)
+            if (IsInitialized)
             {
                 try
                 {
@@ -229,20 +229,15 @@ namespace WIAWrapper
         /// </summary>
         public static Bitmap CreateMemorySafeBitmap(System.IO.Stream stream)
         {
-            Bitmap bitmap = null;
-
-            Bitmap bitmap1 = null;
-
             // COMMENT: If we create the Bitmap by passing the stream object directly, the image will keep hold the stream. The image will not know about the file name 
             // so it can not release the memory for you.
             // So to properly get back the memory you should dispose the Bitmap object. 
-            bitmap1 = new Bitmap(stream);
-
+            var source = new Bitmap(stream);
 
             // The copy must happen before the source bitmap is disposed.
-            bitmap = CopyBitmap(bitmap1);
+            var bitmap = CopyBitmap(source);
 
-            bitmap1.Dispose();
+            source.Dispose();
             return bitmap;
         }
 
@@ -259,15 +254,12 @@ namespace WIAWrapper
                 lock (img)
                 {
                     // COMMENT: Copy here.
-                    if (img != null)
-                    {
-                        // A new bitmap copies the pixels, where Clone would share the source
-                        // that may be decoded later from a closed stream. The source resolution is
-                        // applied explicitly so the scanned dpi carries over to the copy.
-                        bitmap = new Bitmap(img);
-                        // COMMENT: I do not kown why the resolution is lost after copying the bitmap data.
-                        bitmap.SetResolution(img.HorizontalResolution, img.VerticalResolution);
-                    }
+                    // A new bitmap copies the pixels, where Clone would share the source
+                    // that may be decoded later from a closed stream. The source resolution is
+                    // applied explicitly so the scanned dpi carries over to the copy.
+                    bitmap = new Bitmap(img);
+                    // COMMENT: I do not kown why the resolution is lost after copying the bitmap data.
+                    bitmap.SetResolution(img.HorizontalResolution, img.VerticalResolution);
                 }
             }
 

@@ -25,14 +25,13 @@ namespace DorteFen.Devices.A4ScannerWIA
         {
             Initialize();
             var scannedPage = wiaWrapper.ScanPage();
-            var scannedPagePresentable = new ScannedDocument
+            return new ScannedDocument
             {
                 Page = new ScannedDocumentPage("A4")
                 {
                     Visual = scannedPage
                 }
             };
-            return scannedPagePresentable;
         }
         /// <summary>
         /// Runs at most one successful device setup per instance and throws

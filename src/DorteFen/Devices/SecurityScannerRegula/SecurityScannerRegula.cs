@@ -93,9 +93,7 @@ namespace DorteFen.Devices.SecurityScannerRegula
             // fires, this call never returns.
             Task.WaitAll(scanTask);
 
-            var scannedDocument = scanTask.Result;
-
-            return scannedDocument;
+            return scanTask.Result;
         }
 
         private Task<ScannedDocument> Scan()
@@ -118,7 +116,6 @@ namespace DorteFen.Devices.SecurityScannerRegula
                 var scannedData = e.CapturedData;
                 var scannedDocument = MapToScannedDocument(scannedData);
                 // unsubscribe
-                PrisaRio.VerificationCompleted -= handler;
                 if (handler != null)
                 {
                     PrisaRio.VerificationCompleted -= handler;

@@ -30,13 +30,11 @@ namespace DorteFen.Devices.SecurityScannerVirtual {
                     result.HasRFID = true;
                     result.RFID = CreateSecurityDocumentRFID(chipPhotoPath);
                 }
-                ScannedDocumentPage page = null;
                 // Any subfolder makes the page "front" rather than "data page". Subfolders
                 // themselves are never read.
                 var hasSubdirs = Directory.GetDirectories(path).Any();
                 var pageName = hasSubdirs ? "front" : "data page";
-                page = CreateSecurityDocumentPage(pageName, path);                
-                result.Page = page;
+                result.Page = CreateSecurityDocumentPage(pageName, path);
             }
 
             return result;
@@ -93,12 +91,11 @@ namespace DorteFen.Devices.SecurityScannerVirtual {
         /// file.
         /// </summary>
         private static ScannedDocumentPage CreateSecurityDocumentPage(string name, string path) {
-            var result = new ScannedDocumentPage(name) {
+            return new ScannedDocumentPage(name) {
                 Visual = GetFromPath(Path.Combine(path, "WHITE.JPG")),
                 Infrared = GetFromPath(Path.Combine(path, "IR.JPG")),
                 Ultraviolet = GetFromPath(Path.Combine(path, "UV.JPG")),
-            };           
-            return result;
+            };
         }
     }
 }

@@ -29,8 +29,7 @@ namespace DorteFen.Devices.SecurityScannerVirtual {
             if (File.Exists(filePath)) {
                 documentPath = File.ReadAllLines(filePath).FirstOrDefault() ?? string.Empty;
             }
-            var document = MockFactory.CreateSecurityDocument(documentPath);
-            return document;
+            return MockFactory.CreateSecurityDocument(documentPath);
         }        
     }
 }

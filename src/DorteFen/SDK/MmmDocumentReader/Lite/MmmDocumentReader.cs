@@ -341,7 +341,7 @@ namespace DorteFen.SDK.MmmDocumentReader.Lite
                 // The Bitmap is built only to test that the bytes decode as an image. If decoding
                 // fails, control moves to the catch block, which converts the data to JPEG through
                 // the SDK.
-                using (var reader = new System.Drawing.Bitmap(imgStream))
+                using (new System.Drawing.Bitmap(imgStream))
                 {
                     CapturedData.RfidCapturedData.Portrait = imgStream.ToArray();
                     CapturedData.ExtractedImages.Add(new DocumentImage { Image = imgStream.ToArray(), ImageType = ImageType.ChipPortrait });

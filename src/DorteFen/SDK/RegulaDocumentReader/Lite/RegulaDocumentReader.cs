@@ -6,7 +6,6 @@ using DorteFen.SDK.TravelDocumentReaders.Data.RFID;
 using READERDEMO;
 using System;
 using System.Diagnostics;
-using System.Linq;
 
 namespace DorteFen.SDK.RegulaDocumentReader.Lite
 {
@@ -49,12 +48,9 @@ namespace DorteFen.SDK.RegulaDocumentReader.Lite
             // GetProcessesByName returns an empty array when none run, so the loop simply does
             // nothing.
             var processes = Process.GetProcessesByName("READERDEMO");
-            if (processes.Any())
+            foreach (var process in processes)
             {
-                foreach (var process in processes)
-                {
-                    process.Kill();
-                }
+                process.Kill();
             }
         }
 

@@ -71,8 +71,7 @@ namespace DorteFen.SDK.TravelDocumentReaders.Data.RFID
                 mrzString = Encoding.UTF8.GetString(decodedBuffer);
             }
 
-            DG1 dg1 = new DG1(mrzString);
-            return dg1;
+            return new DG1(mrzString);
         }
     }
 }
