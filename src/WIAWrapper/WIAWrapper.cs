@@ -150,7 +150,7 @@ namespace WIAWrapper
                 try
                 {
                     var image = (ImageFile)_wiaItem.Transfer(_wiaImageFormat);
-                    resultImage = (byte[])image.FileData.get_BinaryData();
+                    resultImage = image.FileData.get_BinaryData();
                 }
                 catch (Exception exc)
                 {
